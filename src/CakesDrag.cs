@@ -1,7 +1,6 @@
 using UnityEngine;
 using UnityEngine.UI;
 using UnityEngine.EventSystems;
-using UnityEngine.SocialPlatforms;
 /// <summary>
 /// Turns a long swipe that starts on this menu entry into a dragged copy of preFabInst. A release
 /// inside the drop rectangle makes it the only child of "CakesCollect". A release elsewhere lets it

@@ -1,7 +1,6 @@
 using UnityEngine;
 using UnityEngine.UI;
 using UnityEngine.EventSystems;
-using UnityEngine.SocialPlatforms;
 /// <summary>
 /// Lets a long swipe that starts on this menu entry spawn a draggable copy of preFabInst. A drop
 /// inside the target rectangle replaces whatever sits under "DollsCollect". A drop outside it falls

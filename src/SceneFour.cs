@@ -8,8 +8,10 @@ public class SceneFour : MonoBehaviour {
     public GameObject cakepanel;
 	// Use this for initialization
 	void Start () {
-        
-      
+        // A replay comes back here with the last visit's checks still set, so they start afresh.
+        GameManager.Instance.cakeCheck = false;
+        GameManager.Instance.dollCheck = false;
+        GameManager.Instance.bolCheck = false;
 	}
 
     /// <summary>

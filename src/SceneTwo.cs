@@ -110,10 +110,11 @@ public class SceneTwo : MonoBehaviour {
 			Application.LoadLevel(Application.loadedLevel-1);
 		}
 		
-		// Counts down while baking; the displayed value is truncated, so 9.7 shows as 9.
+		// Counts down while baking; the displayed value is truncated, so 9.7 shows as 9, and held at 1 on the
+		// frame that crosses it.
 		if(GameManager.Instance.timerchek==false){
 			GameManager.Instance.showtim-=Time.deltaTime;
-			myText.GetComponent<tk2dTextMesh>().text=((int)GameManager.Instance.showtim)+"";
+			myText.GetComponent<tk2dTextMesh>().text=((int)System.Math.Max(GameManager.Instance.showtim,1f))+"";
 		}
 		// At one second or less the oven sound stops and the countdown freezes, so the display
 		// never goes below 1.
