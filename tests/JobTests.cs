@@ -54,6 +54,11 @@ public class JobTests
 		Assert.Equal(y, at.y, 2);
 	}
 
+	static void AssertPrinted(string output, params string[] lines)
+	{
+		foreach (string line in lines) Assert.Contains(line, output);
+	}
+
 	static string Since(string part) { return printed.ToString().Substring(printed.ToString().LastIndexOf(part)); }
 
 	static int Count(string text, string part) { return text.Split(part).Length - 1; }
@@ -73,9 +78,8 @@ public class JobTests
 	public void MenuSlidesInPulsesAndLeadsToTheDough()
 	{
 		string output = Play("wait 1.2");
-		foreach (string line in new[] { "ads: chartboost shown", "ads: unity ads initialised", "BgSound: audio play",
-			"BgParticls1: particles play", "BgParticls2: particles play", "CakeParticls: particles play", "CakeParticls1: particles play" })
-			Assert.Contains(line, output);
+		AssertPrinted(output, "ads: chartboost shown", "ads: unity ads initialised", "BgSound: audio play",
+			"BgParticls1: particles play", "BgParticls2: particles play", "CakeParticls: particles play", "CakeParticls1: particles play");
 		AssertAt("Text", -1.1f, 3.49f);
 		List<float> pulse = Sample(() => GameObject.Find("Text").transform.localScale.x, 40);
 		Assert.True(pulse.Max() > 1.04f && pulse.Min() < 1.01f);
@@ -120,11 +124,10 @@ public class JobTests
 	public void DoughPoursEachIngredientThenMixes()
 	{
 		string output = Play(Menu + Dough.Substring(0, Dough.LastIndexOf("down")));
-		foreach (string line in new[] { "CornParticls: particles play", "SugarParticls: particles play", "BakingParticls: particles play",
+		AssertPrinted(output, "CornParticls: particles play", "SugarParticls: particles play", "BakingParticls: particles play",
 			"FlourParticls: particles play", "MilkParticls: particles play", "FlourSound: audio play", "MilkSound: audio play",
 			"EggSound: audio play", "Egg: sprite egg-3", "Mixer: sprite mixer1", "MixerSound: audio play", "EndSound: audio play",
-			"EndParticls: particles play" })
-			Assert.Contains(line, output);
+			"EndParticls: particles play");
 		foreach (string layer in new[] { "BowlCornFlour", "BowlBackigPwdr", "BowlFlour", "BowlEgg" })
 			Assert.Equal(1, Any(layer).transform.localScale.x, 2);
 		Assert.False(Any("Egg_Yolk").activeSelf);
@@ -171,9 +174,8 @@ public class JobTests
 	public void BakeOpensTheOvenTakesTheBowlCountsDownAndOpensAgain()
 	{
 		string output = Play(Menu + Dough + Bake.Substring(0, Bake.LastIndexOf("down")));
-		foreach (string line in new[] { "Oven: sprite oven-open", "Oven: sprite oven-close", "Oven_S: audio play", "TextMesh: text 9",
-			"TextMesh: text 5", "Bowl: sprite after-oven", "Oven_S: audio stop", "EndSound: audio play", "EndParticls: particles play" })
-			Assert.Contains(line, output);
+		AssertPrinted(output, "Oven: sprite oven-open", "Oven: sprite oven-close", "Oven_S: audio play", "TextMesh: text 9",
+			"TextMesh: text 5", "Bowl: sprite after-oven", "Oven_S: audio stop", "EndSound: audio play", "EndParticls: particles play");
 		AssertAt("Bowl", 0, -2);
 		AssertAt("NextBtn", 2.58f, -3);
 		output = More("down 2.58 -3\nup\nwait 0.6");
@@ -202,9 +204,8 @@ public class JobTests
 	public void CreamFillsTheCakeThenTheBagLeaves()
 	{
 		string output = Play(Menu + Dough + Bake + Cream.Substring(0, Cream.LastIndexOf("down")));
-		foreach (string line in new[] { "CreamParticls: particles play", "CreamParticls1: particles play", "FillingSound: audio play",
-			"EndSound: audio play", "EndParticls: particles play" })
-			Assert.Contains(line, output);
+		AssertPrinted(output, "CreamParticls: particles play", "CreamParticls1: particles play", "FillingSound: audio play",
+			"EndSound: audio play", "EndParticls: particles play");
 		Assert.Equal(1, GameObject.Find("CakeCream").transform.localScale.x, 2);
 		Assert.Null(GameObject.Find("CreamBag").GetComponent<Drag>());
 		AssertAt("CreamBag", 5.043f, 1.672f);
@@ -225,8 +226,7 @@ public class JobTests
 		AssertAt("Doll_1(Clone)", -0.255f, 1.939f);
 		Assert.Equal(0, GameObject.Find("Cake").transform.localScale.x);
 		Assert.False(Any("CakePanel").activeSelf);
-		foreach (string line in new[] { "ChangeSound: audio play", "D_ChangeSound: audio play", "EndSound: audio play", "EndParticls: particles play" })
-			Assert.Contains(line, output);
+		AssertPrinted(output, "ChangeSound: audio play", "D_ChangeSound: audio play", "EndSound: audio play", "EndParticls: particles play");
 		AssertAt("NextBtn", 2.6f, -3.37f);
 
 		More("down -2.2 2.2\nup\ndown 2.2 -2\nmove 1.9 -2\nmove 0 -1\nup");
