@@ -220,7 +220,8 @@ public class JobTests
 	{
 		string output = Play(Menu + Dough + Bake + Cream + Decorate);
 		Transform cakes = GameObject.Find("CakesCollect").transform, dolls = GameObject.Find("DollsCollect").transform;
-		Assert.Equal(new[] { "Cake_1(Clone)" }, new[] { cakes.GetChild(0).gameObject.name });
+		Assert.Equal(1, cakes.childCount);
+		Assert.Equal("Cake_1(Clone)", cakes.GetChild(0).gameObject.name);
 		Assert.Equal("Doll_1(Clone)", dolls.GetChild(0).gameObject.name);
 		AssertAt("Cake_1(Clone)", -0.231f, -1.504f);
 		AssertAt("Doll_1(Clone)", -0.255f, 1.939f);
