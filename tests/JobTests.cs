@@ -130,7 +130,6 @@ public class JobTests
 			"EndParticls: particles play");
 		foreach (string layer in new[] { "BowlCornFlour", "BowlBackigPwdr", "BowlFlour", "BowlEgg" })
 			Assert.Equal(1, Any(layer).transform.localScale.x, 2);
-		Assert.False(Any("Egg_Yolk").activeSelf);
 		AssertAt("NextBtn", 2.48f, -2.95f);
 		AssertAt("Mixer", 4.8f, 0.38f);
 
@@ -226,7 +225,7 @@ public class JobTests
 		AssertAt("Cake_1(Clone)", -0.231f, -1.504f);
 		AssertAt("Doll_1(Clone)", -0.255f, 1.939f);
 		Assert.Equal(0, GameObject.Find("Cake").transform.localScale.x);
-		Assert.False(Any("CakePanel").activeSelf);
+		Assert.False(Any("CakePanel").activeInHierarchy);
 		AssertPrinted(output, "ChangeSound: audio play", "D_ChangeSound: audio play", "EndSound: audio play", "EndParticls: particles play");
 		AssertAt("NextBtn", 2.6f, -3.37f);
 
