@@ -57,8 +57,7 @@ namespace UnityEngine
 			{
 				behaviour.started = true;
 				Awake(behaviour);
-				IEnumerator routine = Call(behaviour, "Start") as IEnumerator;
-				if (routine != null) StartCoroutine(behaviour, routine);
+				Run(behaviour, "Start");
 			}
 			foreach (MonoBehaviour behaviour in running)
 				if (!behaviour.destroyed && behaviour.enabled && behaviour.gameObject.activeInHierarchy) Call(behaviour, "Update");
@@ -107,6 +106,13 @@ namespace UnityEngine
 			}
 			try { return method == null ? null : method.Invoke(target, null); }
 			catch (TargetInvocationException e) { Console.WriteLine(e.InnerException.GetType().Name + ": " + e.InnerException.Message); return null; }
+		}
+
+		/// <summary>Calls the method; one that returns IEnumerator runs as a coroutine.</summary>
+		internal static void Run(MonoBehaviour behaviour, string name)
+		{
+			IEnumerator routine = Call(behaviour, name) as IEnumerator;
+			if (routine != null) StartCoroutine(behaviour, routine);
 		}
 
 		internal static void Awake(MonoBehaviour behaviour)

@@ -82,11 +82,7 @@ namespace UnityEngine
 		/// <summary>Calls the method on each behaviour; one that returns IEnumerator runs as a coroutine.</summary>
 		public void SendMessage(string methodName)
 		{
-			foreach (MonoBehaviour behaviour in components.OfType<MonoBehaviour>().ToList())
-			{
-				IEnumerator routine = Engine.Call(behaviour, methodName) as IEnumerator;
-				if (routine != null) Engine.StartCoroutine(behaviour, routine);
-			}
+			foreach (MonoBehaviour behaviour in components.OfType<MonoBehaviour>().ToList()) Engine.Run(behaviour, methodName);
 		}
 	}
 
