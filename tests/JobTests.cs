@@ -28,6 +28,9 @@ public class JobTests
 
 	static StringWriter printed;
 
+	/// <summary>A level's steps without the press of its NextBtn and the wait after it.</summary>
+	static string BeforeNext(string steps) { return steps.Substring(0, steps.LastIndexOf("down")); }
+
 	/// <summary>Starts the program afresh, as a new process would, and plays the commands.</summary>
 	static string Play(string commands)
 	{
@@ -123,7 +126,7 @@ public class JobTests
 	[Fact]
 	public void DoughPoursEachIngredientThenMixes()
 	{
-		string output = Play(Menu + Dough.Substring(0, Dough.LastIndexOf("down")));
+		string output = Play(Menu + BeforeNext(Dough));
 		AssertPrinted(output, "CornParticls: particles play", "SugarParticls: particles play", "BakingParticls: particles play",
 			"FlourParticls: particles play", "MilkParticls: particles play", "FlourSound: audio play", "MilkSound: audio play",
 			"EggSound: audio play", "Egg: sprite egg-3", "Mixer: sprite mixer1", "MixerSound: audio play", "EndSound: audio play",
@@ -172,7 +175,7 @@ public class JobTests
 	[Fact]
 	public void BakeOpensTheOvenTakesTheBowlCountsDownAndOpensAgain()
 	{
-		string output = Play(Menu + Dough + Bake.Substring(0, Bake.LastIndexOf("down")));
+		string output = Play(Menu + Dough + BeforeNext(Bake));
 		AssertPrinted(output, "Oven: sprite oven-open", "Oven: sprite oven-close", "Oven_S: audio play", "TextMesh: text 9",
 			"TextMesh: text 5", "Bowl: sprite after-oven", "Oven_S: audio stop", "EndSound: audio play", "EndParticls: particles play");
 		AssertAt("Bowl", 0, -2);
@@ -202,7 +205,7 @@ public class JobTests
 	[Fact]
 	public void CreamFillsTheCakeThenTheBagLeaves()
 	{
-		string output = Play(Menu + Dough + Bake + Cream.Substring(0, Cream.LastIndexOf("down")));
+		string output = Play(Menu + Dough + Bake + BeforeNext(Cream));
 		AssertPrinted(output, "CreamParticls: particles play", "CreamParticls1: particles play", "FillingSound: audio play",
 			"EndSound: audio play", "EndParticls: particles play");
 		Assert.Equal(1, GameObject.Find("CakeCream").transform.localScale.x, 2);
