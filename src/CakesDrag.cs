@@ -17,7 +17,7 @@ public class CakesDrag : MonoBehaviour, IPointerDownHandler
 
     public GameObject move;
 
-    private bool objDrag;
+    private bool objDrag = true;
     private bool inst;
     public bool up;
     public bool down;
@@ -43,6 +43,7 @@ public class CakesDrag : MonoBehaviour, IPointerDownHandler
             // This must run before move is cleared, because the drop test reads move.
             EggsUp_Func();
             move = null;
+            objDrag = true;
         }
     }
 
@@ -69,7 +70,8 @@ public class CakesDrag : MonoBehaviour, IPointerDownHandler
     public void SwipeDedection()
     {
 
-        // Only the left branch sets objDrag, which stops swipe measuring until the next press.
+        // objDrag, set at the start, by the left branch and on every release, stops swipe measuring until the
+        // next press on this entry.
         if (!objDrag)
         {
             secondPressPos = new Vector2(Input.mousePosition.x, Input.mousePosition.y);
@@ -104,7 +106,7 @@ public class CakesDrag : MonoBehaviour, IPointerDownHandler
                 }
                 if (up)
                 {
-                    if (currentSwip.y < Screen.height / 4 * 1)
+                    if (currentSwip.y > Screen.height / 4 * 1)
                     {
                         currentSwip.Normalize();
                         if (currentSwip.y > 0 && currentSwip.x > -0.5f && currentSwip.x < 0.5f)
@@ -121,7 +123,7 @@ public class CakesDrag : MonoBehaviour, IPointerDownHandler
                 }
                 if (left)
                 {
-                    if (currentSwip.y < Screen.width / 4 * 1)
+                    if (currentSwip.x < Screen.width / 4 * -1)
                     {
                         currentSwip.Normalize();
                         if (currentSwip.x < 0 && currentSwip.y > -0.5f && currentSwip.y < 0.5f)
@@ -139,10 +141,10 @@ public class CakesDrag : MonoBehaviour, IPointerDownHandler
                 }
                 if (right)
                 {
-                    if (currentSwip.y < Screen.width / 4 * -1)
+                    if (currentSwip.x > Screen.width / 4 * 1)
                     {
                         currentSwip.Normalize();
-                        if (currentSwip.x > 0 && currentSwip.y > -1f && currentSwip.y < 1f)
+                        if (currentSwip.x > 0 && currentSwip.y > -0.5f && currentSwip.y < 0.5f)
                         {
                             Debug.Log("right swipe");
                             if (!inst)

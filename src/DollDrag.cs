@@ -17,7 +17,7 @@ public class DollDrag : MonoBehaviour, IPointerDownHandler
 
     public GameObject move;
 
-    private bool objDrag;
+    private bool objDrag = true;
     private bool inst;
     public bool up;
     public bool down;
@@ -42,6 +42,7 @@ public class DollDrag : MonoBehaviour, IPointerDownHandler
             // This reads move, so it has to come before the reference is cleared.
             EggsUp_Func();
             move = null;
+            objDrag = true;
         }
     }
 
@@ -67,7 +68,8 @@ public class DollDrag : MonoBehaviour, IPointerDownHandler
     public void SwipeDedection()
     {
 
-        // objDrag is set only by the left branch, and it freezes detection until the next press.
+        // objDrag is set at the start, by the left branch and on every release, and it freezes detection until
+        // the next press on this entry.
         if (!objDrag)
         {
             secondPressPos = new Vector2(Input.mousePosition.x, Input.mousePosition.y);
@@ -101,7 +103,7 @@ public class DollDrag : MonoBehaviour, IPointerDownHandler
                 }
                 if (up)
                 {
-                    if (currentSwip.y < Screen.height / 4 * 1)
+                    if (currentSwip.y > Screen.height / 4 * 1)
                     {
                         currentSwip.Normalize();
                         if (currentSwip.y > 0 && currentSwip.x > -0.5f && currentSwip.x < 0.5f)
@@ -118,7 +120,7 @@ public class DollDrag : MonoBehaviour, IPointerDownHandler
                 }
                 if (left)
                 {
-                    if (currentSwip.y < Screen.width / 4 * 1)
+                    if (currentSwip.x < Screen.width / 4 * -1)
                     {
                         currentSwip.Normalize();
                         if (currentSwip.x < 0 && currentSwip.y > -0.5f && currentSwip.y < 0.5f)
@@ -136,10 +138,10 @@ public class DollDrag : MonoBehaviour, IPointerDownHandler
                 }
                 if (right)
                 {
-                    if (currentSwip.y < Screen.width / 4 * -1)
+                    if (currentSwip.x > Screen.width / 4 * 1)
                     {
                         currentSwip.Normalize();
-                        if (currentSwip.x > 0 && currentSwip.y > -1f && currentSwip.y < 1f)
+                        if (currentSwip.x > 0 && currentSwip.y > -0.5f && currentSwip.y < 0.5f)
                         {
                             Debug.Log("right swipe");
                             if (!inst)

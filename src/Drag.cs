@@ -179,24 +179,28 @@ public class Drag : MonoBehaviour
 								}
 							}else {
 								GameObject.Find("Mixer").GetComponent<tk2dSprite>().SetSprite("mixer");
+								GameObject.Find("MixerSound").audio.Stop();
 								if(GameObject.Find("MixingLayer").GetComponent<tk2dSpriteAnimator>().Playing==true){
 									GameObject.Find("MixingLayer").GetComponent<tk2dSpriteAnimator>().Pause();
 								}
 							}
 						}else {
 							GameObject.Find("Mixer").GetComponent<tk2dSprite>().SetSprite("mixer");
+							GameObject.Find("MixerSound").audio.Stop();
 							if(GameObject.Find("MixingLayer").GetComponent<tk2dSpriteAnimator>().Playing==true){
 								GameObject.Find("MixingLayer").GetComponent<tk2dSpriteAnimator>().Pause();
 							}
 						}
 					}else {
 						GameObject.Find("Mixer").GetComponent<tk2dSprite>().SetSprite("mixer");
+						GameObject.Find("MixerSound").audio.Stop();
 						if(GameObject.Find("MixingLayer").GetComponent<tk2dSpriteAnimator>().Playing==true){
 							GameObject.Find("MixingLayer").GetComponent<tk2dSpriteAnimator>().Pause();
 						}
 					}
 				}else {
 					GameObject.Find("Mixer").GetComponent<tk2dSprite>().SetSprite("mixer");
+					GameObject.Find("MixerSound").audio.Stop();
 					if(GameObject.Find("MixingLayer").GetComponent<tk2dSpriteAnimator>().Playing==true){
 						GameObject.Find("MixingLayer").GetComponent<tk2dSpriteAnimator>().Pause();
 					}
@@ -325,6 +329,10 @@ public class Drag : MonoBehaviour
 				iTween.MoveTo(gameObject,iTween.Hash("x", -1.93f ,"y", 0.66f, "time",0.2f , "easetype",iTween.EaseType.spring));
 				
 			}
+			if(gameObject.name=="MilkJug"){
+				iTween.MoveTo(gameObject,iTween.Hash("x", 2.145856f ,"y", 0.38f, "time",0.2f , "easetype",iTween.EaseType.spring));
+				
+			}
 			if(gameObject.name=="Egg"){
 				iTween.MoveTo(gameObject,iTween.Hash("x", 2.145856f ,"y", 0.38f, "time",0.2f , "easetype",iTween.EaseType.spring));
 				
@@ -360,5 +368,13 @@ public class Drag : MonoBehaviour
 			*/
 		
 		}	
+
+	/// <summary>
+	/// Destroying Drag while it is held skips OnMouseUp, so the cursor is shown again here.
+	/// </summary>
+	private void OnDestroy()
+		{
+			Screen.showCursor=true;
+		}
 	#endregion
 }

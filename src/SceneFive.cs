@@ -78,7 +78,7 @@ public class SceneFive : MonoBehaviour {
     }
 	void Update () {
         // Ten eats slide in the end buttons with staggered delays.
-        if (GameManager.Instance.eatCount >= 10)
+        if (GameManager.Instance.eatCount == 10)
         {
             iTween.MoveTo(GameObject.Find("HomeBtn"), iTween.Hash("x", -0.95f, "y", 4.29f, "time", 0.5f, "delay", 0.2f, "easetype", iTween.EaseType.spring));
             iTween.MoveTo(GameObject.Find("RateBtn"), iTween.Hash("x",  1.97f, "y", 4.24f, "time", 0.5f, "delay", 0.7f, "easetype", iTween.EaseType.spring));

@@ -117,7 +117,7 @@ public class SceneFour : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
         // Escape, which is also the Android back key, goes to the previous build index.
-        if (Input.GetKey(KeyCode.Escape))
+        if (Input.GetKeyDown(KeyCode.Escape))
         {   
         
 		Application.LoadLevel(Application.loadedLevel-1);

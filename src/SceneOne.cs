@@ -303,9 +303,9 @@ public class SceneOne : MonoBehaviour
 		}
 
 				void Update () {
-				// GetKey is true on every frame the key is held, so LoadLevel is called again each
-				// frame until the scene changes.
-				if (Input.GetKey(KeyCode.Escape))
+				// GetKeyDown is true only on the frame the key goes down, so a held key goes back one
+				// level and not again in the next scene.
+				if (Input.GetKeyDown(KeyCode.Escape))
 		{
 			// Goes back one build index; on the first scene in the build this gives -1.
 			Application.LoadLevel(Application.loadedLevel - 1);

@@ -70,8 +70,8 @@ public class SceneThree : MonoBehaviour {
 	
 	void Update () {
 		
-		if(Input.GetKey (KeyCode.Escape)){
-			// GetKey fires every frame while held, so the load can be requested more than once.
+		if(Input.GetKeyDown (KeyCode.Escape)){
+			// GetKeyDown fires once a press, so a held key does not go back again in the next scene.
 			Application.LoadLevel(Application.loadedLevel-1);
 		}
 	}

@@ -19,7 +19,7 @@ public class SceneTwo : MonoBehaviour {
 		GameObject.Find("ONBtn").GetComponent<tk2dButton>().enabled=false;
 		iTween.MoveTo(GameObject.Find("Bowl"),iTween.Hash("x",0f, "y",-2f, "delay",0.8f ,"time",0.4f, "easetype",iTween.EaseType.spring));
 		iTween.ScaleTo(GameObject.Find("Bowl"),iTween.Hash("x",0.8f, "y", 0.8f, "time", 0.2f, "easetype",iTween.EaseType.spring));
-		yield return new WaitForSeconds(0.4f);
+		yield return new WaitForSeconds(1.2f);
 		GameObject.Find("ONBtn").GetComponent<tk2dButton>().enabled=true;
 		GameObject.Find("Indication").transform.position=new Vector2(-1.38f,1.15f);
 		// timerchek true means the countdown is stopped; Update only counts down while it is
@@ -106,7 +106,7 @@ public class SceneTwo : MonoBehaviour {
 	}		
 	void Update () {
 		
-		if(Input.GetKey (KeyCode.Escape)){
+		if(Input.GetKeyDown (KeyCode.Escape)){
 			Application.LoadLevel(Application.loadedLevel-1);
 		}
 		

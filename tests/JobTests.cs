@@ -21,7 +21,7 @@ public class JobTests
 	const string Bake = Oven + "wait 5.2\ndown -2.2 3.3\nup\nwait 0.5\ndown 2.58 -3\nup\nwait 0.6\n";
 	const string Cream = "wait 1.5\ndown -2.38 1.21\nmove 0 0\nwait 3.1\nup\nwait 0.5\ndown 2.65 -3\nup\nwait 0.6\n";
 	const string Decorate = "wait 0.5\ndown 2.2 -0.5\nmove 1.9 -0.5\nmove 0 -1\nup\ndown -2.2 3.4\nup\n"
-		+ "down 2.2 -0.5\nmove 1.9 -0.5\nmove 0 2\nup\nwait 0.5\n";
+		+ "down 2.2 -0.5\nmove 1.9 -0.5\nmove 0 -0.5\nmove 0 2\nup\nwait 0.5\n";
 	const string ToEat = Menu + Dough + Bake + Cream + Decorate + "down 2.6 -3.37\nup\nwait 0.5\n";
 	const string Bites = "wait 2\ndown 0 0\nup\ndown 0.5 1\nup\ndown -1 -1\nup\ndown -2 3\nup\ndown 1.5 -3\nup\n"
 		+ "down 0 2\nup\ndown 1 0\nup\ndown -1 2\nup\ndown 0.3 -2\nup\ndown -0.5 0.5\nup\nwait 2\n";
@@ -135,6 +135,7 @@ public class JobTests
 			Assert.Equal(1, Any(layer).transform.localScale.x, 2);
 		AssertAt("NextBtn", 2.48f, -2.95f);
 		AssertAt("Mixer", 4.8f, 0.38f);
+		Assert.True(Screen.showCursor);
 
 		output = More("down 2.48 -2.95\nup\nwait 0.6");
 		Assert.Equal(2, Application.loadedLevel);
@@ -267,7 +268,7 @@ public class JobTests
 	[Fact]
 	public void ADecorationDroppedOutsideItsRectangleFallsAndIsGoneAfterASecond()
 	{
-		Play(Menu + Dough + Bake + Cream + "wait 0.5\ndown 2.2 -0.5\nmove 1.9 -0.5\nmove 1.5 -1\nup\nwait 0.5");
+		Play(Menu + Dough + Bake + Cream + "wait 0.5\ndown 2.2 -0.5\nmove 1.9 -0.5\nmove 0.5 -0.5\nmove 0.5 2\nup\nwait 0.5");
 		GameObject dropped = GameObject.Find("Cake_1(Clone)");
 		Assert.True(dropped.GetComponent<Rigidbody>().useGravity);
 		Assert.Equal(0, GameObject.Find("CakesCollect").transform.childCount);
@@ -287,6 +288,7 @@ public class JobTests
 		Assert.Equal(0.8f, GameObject.Find("MainObject").transform.localScale.x, 2);
 		Assert.Equal(10, Engine.Objects.Count(o => o.name == "DepthMask(Clone)"));
 		Assert.Equal(10, Count(output, "EatSound: audio play"));
+		Assert.Null(GameObject.Find("HomeBtn").GetComponent<iTween>());
 		AssertAt("HomeBtn", -0.95f, 4.29f);
 		AssertAt("RateBtn", 1.97f, 4.24f);
 		AssertAt("ReplayBtn", 0.47f, 4.27f);
@@ -325,13 +327,36 @@ public class JobTests
 		AssertAt("NextBtn", 2.6f, -3.37f);
 	}
 
+	[Theory]
+	[InlineData("Cake", "up", "-0.5 -3", "-0.5 -0.5")]
+	[InlineData("Cake", "left", "-1 -3.5", "-2 -3.5")]
+	[InlineData("Cake", "right", "0 -3.5", "1 -3.5")]
+	[InlineData("Doll", "up", "-0.5 -3", "-0.5 -0.5")]
+	[InlineData("Doll", "left", "-1 -3.5", "-2 -3.5")]
+	[InlineData("Doll", "right", "0 -3.5", "1 -3.5")]
+	public void AnEntrySpawnsOnALongSwipeItsWayOnlyAndNotOnALaterPressElsewhere(string kind, string way, string shortMove, string longMove)
+	{
+		Play(Menu + Dough + Bake + Cream + "wait 0.5\n" + (kind == "Doll" ? "down -2.2 3.4\nup" : ""));
+		GameObject entry = GameObject.Find(kind + "_Entry1");
+		entry.transform.position = new Vector3(-0.5f, -3.5f, 0);
+		Component drag = entry.GetComponent<CakesDrag>() ?? (Component)entry.GetComponent<DollDrag>();
+		drag.GetType().GetField("left").SetValue(drag, false);
+		drag.GetType().GetField(way).SetValue(drag, true);
+		string copy = kind + "_1(Clone)";
+		More("down 1 -1\nmove " + longMove + "\nup\ndown -0.5 -3.5\nmove " + shortMove);
+		Assert.Null(GameObject.Find(copy));
+		More("move " + longMove + "\nup\ndown 1 -1\nmove " + longMove + "\nup");
+		Assert.Equal(1, Count(Since("level 4"), "ChangeSound: audio play"));
+		Assert.Equal(copy, GameObject.Find(kind + "sCollect").transform.GetChild(0).gameObject.name);
+	}
+
 	[Fact]
-	public void EscapeGoesBackALevelFromDecorateToTheMenu()
+	public void EscapeHeldGoesBackOneLevelAPressFromDecorateToTheMenu()
 	{
 		Play(Menu + Dough + Bake + Cream);
 		for (int level = 3; level >= 0; level--)
 		{
-			More("key escape\nwait 0.1");
+			More("key escape\nkey escape\nwait 0.1");
 			Assert.Equal(level, Application.loadedLevel);
 		}
 	}

@@ -1,6 +1,6 @@
 // Stand-in for Unity's player loop, with Application, Time, Input, Screen, Camera and Debug: the start registers
 // the levels and runs frames; each frame sends the mouse events, then Start, Update and the coroutines, and at
-// its end destroys what is due and loads the level asked for.
+// its end destroys what is due (calling OnDestroy) and loads the level asked for.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -32,7 +32,7 @@ namespace UnityEngine
 		{
 			objects.Clear(); levels.Clear(); routines.Clear(); doomed.Clear();
 			levelAsked = -1; pressed = null; Time.frameCount = 0; Application.loadedLevel = 0;
-			Input.mouseHeld = Input.wasHeld = false; Input.keysHeld.Clear();
+			Input.mouseHeld = Input.wasHeld = false; Input.keysHeld.Clear(); Input.keysWere.Clear();
 		}
 
 		public static void Frame()
@@ -73,6 +73,8 @@ namespace UnityEngine
 			if (levelAsked >= 0) Load(levelAsked);
 			if (Input.GetMouseButtonUp(0)) pressed = null;
 			Input.wasHeld = Input.mouseHeld;
+			Input.keysWere.Clear();
+			Input.keysWere.UnionWith(Input.keysHeld);
 		}
 
 		/// <summary>The top-most active object whose BoxCollider holds the screen point: the smallest z, then the one made last.</summary>
@@ -150,10 +152,10 @@ namespace UnityEngine
 			if (obj == null || obj.destroyed) return;
 			obj.destroyed = true;
 			Component component = obj as Component;
-			if (component != null) { component.gameObject.components.Remove(component); return; }
+			if (component != null) { component.gameObject.components.Remove(component); Call(component, "OnDestroy"); return; }
 			GameObject gone = (GameObject)obj;
 			foreach (Transform child in gone.transform.children.ToList()) Kill(child.gameObject);
-			foreach (Component part in gone.components) part.destroyed = true;
+			foreach (Component part in gone.components) { part.destroyed = true; Call(part, "OnDestroy"); }
 			if (gone.transform.parent != null) gone.transform.parent.children.Remove(gone.transform);
 			objects.Remove(gone);
 		}
@@ -210,11 +212,12 @@ namespace UnityEngine
 		public static bool mouseHeld;
 		internal static bool wasHeld;
 		public static readonly HashSet<KeyCode> keysHeld = new HashSet<KeyCode>();
+		internal static readonly HashSet<KeyCode> keysWere = new HashSet<KeyCode>();
 
 		public static bool GetMouseButton(int button) { return mouseHeld; }
 		public static bool GetMouseButtonDown(int button) { return mouseHeld && !wasHeld; }
 		public static bool GetMouseButtonUp(int button) { return !mouseHeld && wasHeld; }
-		public static bool GetKey(KeyCode key) { return keysHeld.Contains(key); }
+		public static bool GetKeyDown(KeyCode key) { return keysHeld.Contains(key) && !keysWere.Contains(key); }
 	}
 
 	public static class Screen
