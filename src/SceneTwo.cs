@@ -63,10 +63,10 @@ public class SceneTwo : MonoBehaviour {
 		GameObject.Find("Oven").GetComponent<tk2dSprite>().SetSprite("oven-close");
 		GameObject.Find("Indication").transform.position=new Vector2(-5.38f,1.15f);
 		// After 5 seconds the same button is rewired to open the oven.
-		StartCoroutine("WaitForOPen");
+		StartCoroutine("WaitForOpen");
 	}
 	
-	IEnumerator WaitForOPen(){
+	IEnumerator WaitForOpen(){
 		yield return new WaitForSeconds(5f);
 
 		GameObject.Find("ONBtn").GetComponent<tk2dButton>().enabled=true;
@@ -114,7 +114,7 @@ public class SceneTwo : MonoBehaviour {
 		// frame that crosses it.
 		if(GameManager.Instance.timerchek==false){
 			GameManager.Instance.showtim-=Time.deltaTime;
-			myText.GetComponent<tk2dTextMesh>().text=((int)System.Math.Max(GameManager.Instance.showtim,1f))+"";
+			myText.text=((int)System.Math.Max(GameManager.Instance.showtim,1f))+"";
 		}
 		// At one second or less the oven sound stops and the countdown freezes, so the display
 		// never goes below 1.
