@@ -13,12 +13,12 @@ public class BgSoundScript : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		// Once TimerObject (60 seconds at start) reaches zero, ads are marked ready and the
+		// Once adTimer (60 seconds at start) reaches zero, ads are marked ready and the
 		// interstitial is initialised exactly once.
 		if(!GameManager.Instance.isAdReady)
 		{					
-			GameManager.Instance.TimerObject-=Time.deltaTime;
-			if(GameManager.Instance.TimerObject<=0&&!GameManager.Instance.isAdReady)
+			GameManager.Instance.adTimer-=Time.deltaTime;
+			if(GameManager.Instance.adTimer<=0&&!GameManager.Instance.isAdReady)
 			{
 				GameManager.Instance.isAdReady=true;
 				AdsHandler.Instance.InitializeAdmobInterstitial();

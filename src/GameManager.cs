@@ -9,17 +9,17 @@ public class  GameManager{
 	public bool check;
 	public bool cakeCheck;
 	public bool dollCheck;
-	public bool bolCheck;
+	public bool finishCheck;
 	public int eatCount;
 	
-	public bool timerchek;
-	public float showtim;
+	public bool timerStopped;
+	public float showTime;
 	
 	public bool isAdReady;
 	/// <summary>
 	/// Seconds before the first ad becomes ready.
 	/// </summary>
-	public float TimerObject=60.0f; 
+	public float adTimer=60.0f; 
 	
 	private GameManager()
 	{

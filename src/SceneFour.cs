@@ -11,7 +11,7 @@ public class SceneFour : MonoBehaviour {
         // A replay comes back here with the last visit's checks still set, so they start afresh.
         GameManager.Instance.cakeCheck = false;
         GameManager.Instance.dollCheck = false;
-        GameManager.Instance.bolCheck = false;
+        GameManager.Instance.finishCheck = false;
 	}
 
     /// <summary>
@@ -125,14 +125,14 @@ public class SceneFour : MonoBehaviour {
         }
 
 
-        // bolCheck latches the finish, so the Next button, sound and particles fire once and not
+        // finishCheck latches, so the Next button, sound and particles fire once and not
         // on every frame.
-        if (GameManager.Instance.dollCheck == true && GameManager.Instance.cakeCheck == true && GameManager.Instance.bolCheck == false)
+        if (GameManager.Instance.dollCheck == true && GameManager.Instance.cakeCheck == true && GameManager.Instance.finishCheck == false)
         {
             GameObject.Find("NextBtn").transform.position = new Vector2(2.6f, -3.372892f);
             GameObject.Find("EndSound").audio.Play();
             GameObject.Find("EndParticls").particleSystem.Play();
-            GameManager.Instance.bolCheck = true;
+            GameManager.Instance.finishCheck = true;
         }
               
        

@@ -22,12 +22,11 @@ public class SceneTwo : MonoBehaviour {
 		yield return new WaitForSeconds(1.2f);
 		GameObject.Find("ONBtn").GetComponent<tk2dButton>().enabled=true;
 		GameObject.Find("Indication").transform.position=new Vector2(-1.38f,1.15f);
-		// timerchek true means the countdown is stopped; Update only counts down while it is
-		// false.
-		GameManager.Instance.timerchek=true;
+		// Update counts down only while timerStopped is false.
+		GameManager.Instance.timerStopped=true;
 		// Countdown starts at 10 seconds and is shown before baking begins.
-		GameManager.Instance.showtim=10.0f;
-		myText.text=""+GameManager.Instance.showtim;
+		GameManager.Instance.showTime=10.0f;
+		myText.text=""+GameManager.Instance.showTime;
 	}
 	
 	/// <summary>
@@ -52,7 +51,7 @@ public class SceneTwo : MonoBehaviour {
 	/// </summary>
 	void OFFBtn_Func(){
 		
-		GameManager.Instance.timerchek=false;
+		GameManager.Instance.timerStopped=false;
 		GameObject.Find("Oven_S").audio.Play();
 		
 		GameObject.Find("TextMesh").renderer.sortingOrder=20;
@@ -91,7 +90,7 @@ public class SceneTwo : MonoBehaviour {
 		GameObject.Find("EndParticls").particleSystem.Play();
 		
 		// Stops the countdown in case it is still running when the oven is opened.
-		GameManager.Instance.timerchek=true;
+		GameManager.Instance.timerStopped=true;
 		GameObject.Find("Oven_S").audio.Stop();
 	}
 	
@@ -112,15 +111,15 @@ public class SceneTwo : MonoBehaviour {
 		
 		// Counts down while baking; the displayed value is truncated, so 9.7 shows as 9, and held at 1 on the
 		// frame that crosses it.
-		if(GameManager.Instance.timerchek==false){
-			GameManager.Instance.showtim-=Time.deltaTime;
-			myText.text=((int)System.Math.Max(GameManager.Instance.showtim,1f))+"";
+		if(GameManager.Instance.timerStopped==false){
+			GameManager.Instance.showTime-=Time.deltaTime;
+			myText.text=((int)System.Math.Max(GameManager.Instance.showTime,1f))+"";
 		}
 		// At one second or less the oven sound stops and the countdown freezes, so the display
 		// never goes below 1.
-		if(GameManager.Instance.showtim<=1){
+		if(GameManager.Instance.showTime<=1){
 			GameObject.Find("Oven_S").audio.Stop();
-			GameManager.Instance.timerchek=true;
+			GameManager.Instance.timerStopped=true;
 		}
 	}
 }
