@@ -10,7 +10,7 @@ public class CakesDrag : MonoBehaviour, IPointerDownHandler
 {
     private Vector2 firstPressPos;
     private Vector2 secondPressPos;
-    private Vector2 currentSwip;
+    private Vector2 currentSwipe;
 
     public ScrollRect srct;
     public GameObject preFabInst;
@@ -33,7 +33,7 @@ public class CakesDrag : MonoBehaviour, IPointerDownHandler
 
         if (Input.GetMouseButton(0))
         {
-            SwipeDedection();
+            SwipeDetection();
             Drags();
         }
         if (Input.GetMouseButtonUp(0))
@@ -41,7 +41,7 @@ public class CakesDrag : MonoBehaviour, IPointerDownHandler
 
             srct.enabled = true;
             // This must run before move is cleared, because the drop test reads move.
-            EggsUp_Func();
+            Drop_Func();
             move = null;
             objDrag = true;
         }
@@ -60,14 +60,14 @@ public class CakesDrag : MonoBehaviour, IPointerDownHandler
     public void OnDrag(PointerEventData eventData)
     {
 
-        if (currentSwip.y < 0 && currentSwip.x > -0.5f && currentSwip.x < 0.5f)
+        if (currentSwipe.y < 0 && currentSwipe.x > -0.5f && currentSwipe.x < 0.5f)
         {
         }
     }
 
 
 
-    public void SwipeDedection()
+    public void SwipeDetection()
     {
 
         // objDrag, set at the start, by the left branch and on every release, stops swipe measuring until the
@@ -75,19 +75,19 @@ public class CakesDrag : MonoBehaviour, IPointerDownHandler
         if (!objDrag)
         {
             secondPressPos = new Vector2(Input.mousePosition.x, Input.mousePosition.y);
-            currentSwip = new Vector2(secondPressPos.x - firstPressPos.x, secondPressPos.y - firstPressPos.y);
+            currentSwipe = new Vector2(secondPressPos.x - firstPressPos.x, secondPressPos.y - firstPressPos.y);
             if (!inst)
             {
                 if (down)
                 {
                     // Screen.height / 4 is integer division, so at a height of 768 the finger must
                     // travel more than 192 pixels downward.
-                    if (currentSwip.y < Screen.height / 4 * -1)
+                    if (currentSwipe.y < Screen.height / 4 * -1)
                     {
                         // Once normalized, |x| < 0.5 keeps the swipe within 30 degrees of straight
                         // down, because sin 30° is 0.5.
-                        currentSwip.Normalize();
-                        if (currentSwip.y < 0 && currentSwip.x > -0.5f && currentSwip.x < 0.5f)
+                        currentSwipe.Normalize();
+                        if (currentSwipe.y < 0 && currentSwipe.x > -0.5f && currentSwipe.x < 0.5f)
                         {
                             Debug.Log("down swipe");
                             if (!inst)
@@ -106,10 +106,10 @@ public class CakesDrag : MonoBehaviour, IPointerDownHandler
                 }
                 if (up)
                 {
-                    if (currentSwip.y > Screen.height / 4 * 1)
+                    if (currentSwipe.y > Screen.height / 4 * 1)
                     {
-                        currentSwip.Normalize();
-                        if (currentSwip.y > 0 && currentSwip.x > -0.5f && currentSwip.x < 0.5f)
+                        currentSwipe.Normalize();
+                        if (currentSwipe.y > 0 && currentSwipe.x > -0.5f && currentSwipe.x < 0.5f)
                         {
                             Debug.Log("up swipe");
                             if (!inst)
@@ -123,10 +123,10 @@ public class CakesDrag : MonoBehaviour, IPointerDownHandler
                 }
                 if (left)
                 {
-                    if (currentSwip.x < Screen.width / 4 * -1)
+                    if (currentSwipe.x < Screen.width / 4 * -1)
                     {
-                        currentSwip.Normalize();
-                        if (currentSwip.x < 0 && currentSwip.y > -0.5f && currentSwip.y < 0.5f)
+                        currentSwipe.Normalize();
+                        if (currentSwipe.x < 0 && currentSwipe.y > -0.5f && currentSwipe.y < 0.5f)
                         {
                             Debug.Log("left swipe");
                             if (!inst)
@@ -141,10 +141,10 @@ public class CakesDrag : MonoBehaviour, IPointerDownHandler
                 }
                 if (right)
                 {
-                    if (currentSwip.x > Screen.width / 4 * 1)
+                    if (currentSwipe.x > Screen.width / 4 * 1)
                     {
-                        currentSwip.Normalize();
-                        if (currentSwip.x > 0 && currentSwip.y > -0.5f && currentSwip.y < 0.5f)
+                        currentSwipe.Normalize();
+                        if (currentSwipe.x > 0 && currentSwipe.y > -0.5f && currentSwipe.y < 0.5f)
                         {
                             Debug.Log("right swipe");
                             if (!inst)
@@ -176,7 +176,7 @@ public class CakesDrag : MonoBehaviour, IPointerDownHandler
         }
 
     }
-    public void EggsUp_Func()
+    public void Drop_Func()
     {
         Debug.Log("inst:" + inst);
         if (inst)
@@ -229,21 +229,21 @@ public class CakesDrag : MonoBehaviour, IPointerDownHandler
 
                             }
                             else
-                                MyElsePart();
+                                LetFall();
                         }
                         else
-                            MyElsePart();
+                            LetFall();
                     }
                     else
-                        MyElsePart();
+                        LetFall();
                 }
                 else
-                    MyElsePart();
+                    LetFall();
             }
         }
 
     }
-    private void MyElsePart()
+    private void LetFall()
     {
         // Callers reach this only with move set. The push uses this component's forward axis, not
         // the item's.

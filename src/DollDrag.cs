@@ -10,7 +10,7 @@ public class DollDrag : MonoBehaviour, IPointerDownHandler
 {
     private Vector2 firstPressPos;
     private Vector2 secondPressPos;
-    private Vector2 currentSwip;
+    private Vector2 currentSwipe;
 
     public ScrollRect srct;
     public GameObject preFabInst;
@@ -32,7 +32,7 @@ public class DollDrag : MonoBehaviour, IPointerDownHandler
     {
         if (Input.GetMouseButton(0))
         {
-            SwipeDedection();
+            SwipeDetection();
             Drags();
         }
         if (Input.GetMouseButtonUp(0))
@@ -40,7 +40,7 @@ public class DollDrag : MonoBehaviour, IPointerDownHandler
 
             srct.enabled = true;
             // This reads move, so it has to come before the reference is cleared.
-            EggsUp_Func();
+            Drop_Func();
             move = null;
             objDrag = true;
         }
@@ -58,14 +58,14 @@ public class DollDrag : MonoBehaviour, IPointerDownHandler
     public void OnDrag(PointerEventData eventData)
     {
 
-        if (currentSwip.y < 0 && currentSwip.x > -0.5f && currentSwip.x < 0.5f)
+        if (currentSwipe.y < 0 && currentSwipe.x > -0.5f && currentSwipe.x < 0.5f)
         {
         }
     }
 
 
 
-    public void SwipeDedection()
+    public void SwipeDetection()
     {
 
         // objDrag is set at the start, by the left branch and on every release, and it freezes detection until
@@ -73,19 +73,19 @@ public class DollDrag : MonoBehaviour, IPointerDownHandler
         if (!objDrag)
         {
             secondPressPos = new Vector2(Input.mousePosition.x, Input.mousePosition.y);
-            currentSwip = new Vector2(secondPressPos.x - firstPressPos.x, secondPressPos.y - firstPressPos.y);
+            currentSwipe = new Vector2(secondPressPos.x - firstPressPos.x, secondPressPos.y - firstPressPos.y);
             if (!inst)
             {
                 if (down)
                 {
                     // Integer division: with Screen.height 1080 the threshold is 270, so the
                     // finger must move down more than 270 pixels.
-                    if (currentSwip.y < Screen.height / 4 * -1)
+                    if (currentSwipe.y < Screen.height / 4 * -1)
                     {
-                        currentSwip.Normalize();
+                        currentSwipe.Normalize();
                         // For the normalized vector, |x| < 0.5 means the swipe lies within 30
                         // degrees of vertical.
-                        if (currentSwip.y < 0 && currentSwip.x > -0.5f && currentSwip.x < 0.5f)
+                        if (currentSwipe.y < 0 && currentSwipe.x > -0.5f && currentSwipe.x < 0.5f)
                         {
                             Debug.Log("down swipe");
                             if (!inst)
@@ -103,10 +103,10 @@ public class DollDrag : MonoBehaviour, IPointerDownHandler
                 }
                 if (up)
                 {
-                    if (currentSwip.y > Screen.height / 4 * 1)
+                    if (currentSwipe.y > Screen.height / 4 * 1)
                     {
-                        currentSwip.Normalize();
-                        if (currentSwip.y > 0 && currentSwip.x > -0.5f && currentSwip.x < 0.5f)
+                        currentSwipe.Normalize();
+                        if (currentSwipe.y > 0 && currentSwipe.x > -0.5f && currentSwipe.x < 0.5f)
                         {
                             Debug.Log("up swipe");
                             if (!inst)
@@ -120,10 +120,10 @@ public class DollDrag : MonoBehaviour, IPointerDownHandler
                 }
                 if (left)
                 {
-                    if (currentSwip.x < Screen.width / 4 * -1)
+                    if (currentSwipe.x < Screen.width / 4 * -1)
                     {
-                        currentSwip.Normalize();
-                        if (currentSwip.x < 0 && currentSwip.y > -0.5f && currentSwip.y < 0.5f)
+                        currentSwipe.Normalize();
+                        if (currentSwipe.x < 0 && currentSwipe.y > -0.5f && currentSwipe.y < 0.5f)
                         {
                             Debug.Log("left swipe");
                             if (!inst)
@@ -138,10 +138,10 @@ public class DollDrag : MonoBehaviour, IPointerDownHandler
                 }
                 if (right)
                 {
-                    if (currentSwip.x > Screen.width / 4 * 1)
+                    if (currentSwipe.x > Screen.width / 4 * 1)
                     {
-                        currentSwip.Normalize();
-                        if (currentSwip.x > 0 && currentSwip.y > -0.5f && currentSwip.y < 0.5f)
+                        currentSwipe.Normalize();
+                        if (currentSwipe.x > 0 && currentSwipe.y > -0.5f && currentSwipe.y < 0.5f)
                         {
                             Debug.Log("right swipe");
                             if (!inst)
@@ -172,7 +172,7 @@ public class DollDrag : MonoBehaviour, IPointerDownHandler
         }
 
     }
-    public void EggsUp_Func()
+    public void Drop_Func()
     {
         Debug.Log("inst:" + inst);
         if (inst)
@@ -225,21 +225,21 @@ public class DollDrag : MonoBehaviour, IPointerDownHandler
 
                             }
                             else
-                                MyElsePart();
+                                LetFall();
                         }
                         else
-                            MyElsePart();
+                            LetFall();
                     }
                     else
-                        MyElsePart();
+                        LetFall();
                 }
                 else
-                    MyElsePart();
+                    LetFall();
             }
         }
 
     }
-    private void MyElsePart()
+    private void LetFall()
     {
         // Only called with move set. The force follows this component's forward axis.
         move.AddComponent<Rigidbody>();
