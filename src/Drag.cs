@@ -108,7 +108,7 @@ public class Drag : MonoBehaviour
 								
 								iTween.RotateTo(gameObject ,iTween.Hash("z", 81.44f, "time", 0.2f, "easetype",iTween.EaseType.linear));
 								iTween.MoveTo(gameObject ,iTween.Hash("x",1.267182f,"y", 0.7251933f, "time", 0.2f, "easetype",iTween.EaseType.linear));	
-								GameObject.Find("Scene_1").GetComponent<SceneOne>().BackingPowderAdding();
+								GameObject.Find("Scene_1").GetComponent<SceneOne>().BakingPowderAdding();
 							    GameObject.Find("FlourSound").audio.Play();	
 							}
 						}

@@ -92,7 +92,7 @@ public class SceneOne : MonoBehaviour
 		}
 		
 		
-		public void BackingPowderAdding()
+		public void BakingPowderAdding()
 		{
 			
 			GameObject.Find("BakingParticls").particleSystem.Play();
