@@ -4,7 +4,6 @@ using UnityEngine;
 /// Persists across scenes and plays a particle burst where the screen is tapped.
 /// </summary>
 public class Click_Particle_Script : MonoBehaviour {
-	float mousex,mousey;
 	Vector2 mouseposition;
 	// Use this for initialization
 	void Start () {
@@ -15,13 +14,9 @@ public class Click_Particle_Script : MonoBehaviour {
 	void Update () {
 		if(Input.GetMouseButtonDown(0))
 		{
-			mouseposition=Input.mousePosition;
-			mousex = (Input.mousePosition.x);
-			mousey = (Input.mousePosition.y);
-			
 			// Converts the tap to world space so the particles appear under the finger.
-			mouseposition=Camera.main.ScreenToWorldPoint( new Vector2(mousex,mousey));
-			GameObject.Find("EatParticls").transform.localPosition=new Vector2(mouseposition.x,mouseposition.y);
+			mouseposition=Camera.main.ScreenToWorldPoint(Input.mousePosition);
+			GameObject.Find("EatParticls").transform.localPosition=mouseposition;
 			GameObject.Find("EatParticls").particleSystem.Play();
 		}
 	

@@ -23,7 +23,7 @@ public class EatScript2 : MonoBehaviour
     /// </summary>
    
 	    private Vector3 screenPoint;
-		private Vector3 offset;
+		private Vector3 tapPoint;
 
 		
 
@@ -33,21 +33,20 @@ public class EatScript2 : MonoBehaviour
 	
     private void OnMouseDown ()
         {
-		 // Here offset holds the tap's world position, not a grab offset.
-		 offset = Camera.main.ScreenToWorldPoint(
+		 tapPoint = Camera.main.ScreenToWorldPoint(
 				new Vector3(Input.mousePosition.x, Input.mousePosition.y, screenPoint.z));
 			
 			// Mask
-			if(offset.x<1.97f){
-				if(offset.x>-2.49f){
-					if(offset.y<3.89f){
-						if(offset.y>-3.42f){
+			if(tapPoint.x<1.97f){
+				if(tapPoint.x>-2.49f){
+					if(tapPoint.y<3.89f){
+						if(tapPoint.y>-3.42f){
 				
 						
 						
 						// Copies the existing DepthMask object at the tap point; the tap count is
 						// kept in GameManager.
-						Instantiate(GameObject.Find("DepthMask"),new Vector3(offset.x,offset.y,0.0f),Quaternion.identity);
+						Instantiate(GameObject.Find("DepthMask"),new Vector3(tapPoint.x,tapPoint.y,0.0f),Quaternion.identity);
 						GameManager.Instance.eatCount+=1;
 						
 						GameObject.Find("EatSound").audio.Play();
