@@ -15,7 +15,7 @@ public class MainMenu : MonoBehaviour {
         
         // When the slide-in ends, TextEffect on this object is named as the callback that starts
         // the looping pulse.
-        iTween.MoveTo(GameObject.Find("Text"), iTween.Hash("x",-1.097926f,"y",3.490843f,"delay", 0.8f, "time", 0.3f,"easetype",iTween.EaseType.spring,"OnComplete","TextEffect","OnCOmpleteTarget",gameObject));
+        iTween.MoveTo(GameObject.Find("Text"), iTween.Hash("x",-1.097926f,"y",3.490843f,"delay", 0.8f, "time", 0.3f,"easetype",iTween.EaseType.spring,"OnComplete","TextEffect","OnCompleteTarget",gameObject));
         // The Play and More buttons scale in at 1 s and 1.3 s, after the title has started moving
         // at 0.8 s.
         iTween.ScaleTo(GameObject.Find("PlayBtn"), iTween.Hash("x", 1f, "y", 1f, "time", 0.5f, "delay", 1f, "easetype", iTween.EaseType.spring));
